@@ -316,9 +316,9 @@ namespace ens03
             //заполнение оставшихся уроков, после раннего окончания -1 элементами
             if (currentcounter < 40)
             {
-                // Unused lesson slots are set to -1, starting at the current counter, so when the
-                // loop ends normally the final quality in that slot is overwritten too.
-                for (int k1 = currentcounter; k1<41; k1++)
+                // Unused lesson slots, the ones after the current counter, are set to -1; the final
+                // quality stays in its slot.
+                for (int k1 = currentcounter + 1; k1<41; k1++)
                 {
                     stat_array[k1] = -1;
                 }

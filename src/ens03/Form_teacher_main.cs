@@ -16,6 +16,8 @@ public class Form_teacher_main : Form {
         InitializeComponent();
         // Static handle to the single teacher menu; a later instance overwrites it.
         TeacherMain = this;
+        // Built only for a signed-in teacher, so the buttons that InitializeComponent disables work here.
+        btn_add.Enabled = btn_simulate.Enabled = btn_transf.Enabled = btn_vocab.Enabled = true;
         // Overwrites the generic title set in InitializeComponent, so this has to run after it.
         Text = "Ласкаво просимо, " + Form_authorize.username;
     } //Form_teacher_main ()
@@ -37,8 +39,7 @@ public class Form_teacher_main : Form {
         // btn_add
         //
         btn_add.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192 + 63)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-        // All four buttons start disabled and nothing shown here enables them; some other code
-        // must set Enabled before their Click handlers can fire.
+        // All four buttons start disabled; the constructor enables them.
         btn_add.Enabled = false;
         btn_add.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         btn_add.Location = new System.Drawing.Point(23, 25);
