@@ -140,6 +140,33 @@ namespace ens03 {
 		}
 		#endregion
 		
+		#region query: вправи викладача
+		public static DataRow[] query_load_rules(int v_topicid) {
+			mydb = new sqliteclass();
+			sSql = "SELECT elementid, rulename FROM element WHERE topicid = @p0 ORDER BY elementid;";
+			DataRow[] d = null;
+			try {
+				d = mydb.drExecute(AppSettings.userdbpath, sSql, v_topicid);
+			}
+			catch {
+				Form.ActiveForm.Text="query execution error";
+			}
+			mydb = null;
+			return d;
+		}
+		
+		public static bool query_insert_exercise(int v_elementid, int v_wordid, int v_extype,
+													int v_variants, int v_timegiven) {
+			mydb = new sqliteclass();
+			sSql = "INSERT INTO exercise (elementid, wordid, extype, numberofvariants, timegiven) "+
+				"VALUES (@p0, @p1, @p2, @p3, @p4);";
+			bool added = mydb.iExecuteNonQuery(AppSettings.userdbpath, sSql, 1,
+				v_elementid, v_wordid, v_extype, v_variants, v_timegiven) != 0;
+			mydb = null;
+			return added;
+		}
+		#endregion
+		
 		public static int query_find_userid(string uname) {
 			sqliteclass mydb = new sqliteclass();
 			String sSql = "SELECT userid FROM user WHERE login = '"+ SqlText(uname) +"';";
