@@ -30,7 +30,7 @@ namespace ens03 {
 				d = mydb.drExecute(AppSettings.gramdbpath, sSql);
 			}
 			catch {
-				Form.ActiveForm.Text="query execution error";
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
 			mydb = null;
 			return d;
@@ -45,7 +45,7 @@ namespace ens03 {
 				d = mydb.drExecute(AppSettings.gramdbpath, sSql).First();
 			}
 			catch {
-				Form.ActiveForm.Text="query execution error";
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
 			mydb = null;
 			return d;
@@ -59,7 +59,7 @@ namespace ens03 {
 				d = mydb.drExecute(AppSettings.gramdbpath, sSql);
 			}
 			catch {
-				Form.ActiveForm.Text="query execution error";
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
 			mydb = null;
 			return d;
@@ -77,10 +77,10 @@ namespace ens03 {
 				d = mydb.drExecute(AppSettings.gramdbpath, sSql);
 			}
 			catch {
-				Form.ActiveForm.Text="query execution error";
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
 			mydb = null;
-			if (d.First()[v_case] != null) return d.First()[v_case].ToString();
+			if (d != null && d.Any() && d.First()[v_case] != DBNull.Value) return d.First()[v_case].ToString();
 			else return "[null]";
 		}
 		
@@ -93,10 +93,10 @@ namespace ens03 {
 				d = mydb.drExecute(AppSettings.gramdbpath, sSql);
 			}
 			catch {
-				Form.ActiveForm.Text="query execution error";
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
 			mydb = null;
-			if (d.First()[v_case] != null) return d.First()[v_case].ToString();
+			if (d != null && d.Any() && d.First()[v_case] != DBNull.Value) return d.First()[v_case].ToString();
 			else return "[null]";
 		}
 		
@@ -110,10 +110,11 @@ namespace ens03 {
 				d = mydb.drExecute(AppSettings.gramdbpath, sSql);
 			}
 			catch {
-				Form.ActiveForm.Text="query execution error";
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
 			mydb = null;
 			List<string> result = new List<string>();
+			if (d == null) return result;
 			foreach (DataRow dr in d) 
 				if (dr["chain"] != null) result.Add(dr["chain"].ToString());
 			return result;
@@ -132,10 +133,10 @@ namespace ens03 {
 				d = mydb.drExecute(AppSettings.gramdbpath, sSql);
 			}
 			catch {
-				Form.ActiveForm.Text="query execution error";
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
 			mydb = null;
-			if (d.Any() && d.First()["descr"] != null) return d.First()["descr"].ToString();
+			if (d != null && d.Any() && d.First()["descr"] != DBNull.Value) return d.First()["descr"].ToString();
 			else return "[null]";
 		}
 		#endregion
@@ -149,7 +150,7 @@ namespace ens03 {
 				d = mydb.drExecute(AppSettings.userdbpath, sSql, v_topicid);
 			}
 			catch {
-				Form.ActiveForm.Text="query execution error";
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
 			mydb = null;
 			return d;
@@ -239,8 +240,9 @@ namespace ens03 {
 				d = mydb.drExecute(AppSettings.gramdbpath, sSql);
 			}
 			catch {
-				Form.ActiveForm.Text="query execution error";
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
+			if (d == null) return 0;
 			Random r = new Random();
 			int rn = r.Next(0, d.Count());
 			mydb = null;

@@ -51,6 +51,15 @@ namespace ens03.Tests {
 		}
 
 		[Fact]
+		public void Automatic_series_over_a_grammar_database_without_nouns_shows_the_null_marker() {
+			Ui.Scalar(AppSettings.gramdbpath, "DROP TABLE tnoun");
+			Ui.Click(Form_student_main.FS, "btn_autom");
+			Form fa = Autom();
+			Assert.Equal("Вправа № 1:", Ui.Get<Label>(fa, "label_counter").Text);
+			Assert.Equal("[null]", Ui.Get<Label>(fa, "label_word").Text);
+		}
+
+		[Fact]
 		public void An_answer_matches_either_variant_without_punctuation_but_not_in_capitals() {
 			Ui.Click(Form_student_main.FS, "btn_autom");
 			Form fa = Autom();

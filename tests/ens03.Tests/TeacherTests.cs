@@ -91,6 +91,21 @@ namespace ens03.Tests {
 		}
 
 		[Fact]
+		public void Transformation_view_without_its_tables_shows_the_null_marker_and_no_chain() {
+			Ui.Scalar(AppSettings.gramdbpath, "DROP TABLE ttransf");
+			Ui.Click(menu, "btn_transf");
+			Form ft = Opened<Form_transf_view>();
+			Ui.Get<ComboBox>(ft, "cb_noun").SelectedIndex = 6;   // miasto
+			Ui.Get<ComboBox>(ft, "cb_case").SelectedIndex = 5;   // sgL
+			Ui.Click(ft, "btn_show");
+			Assert.EndsWith("T7 T6 T3\nT7: [null]\nT6: [null]\nT3: [null]", Ui.Get<RichTextBox>(ft, "rtb_transf").Text);
+
+			Ui.Scalar(AppSettings.gramdbpath, "DROP TABLE tnounchain");
+			Ui.Click(ft, "btn_show");
+			Assert.EndsWith(": mieście\nЛанцюжків перетворень для цього слова і відмінка немає.", Ui.Get<RichTextBox>(ft, "rtb_transf").Text);
+		}
+
+		[Fact]
 		public void Lexicon_shows_nouns_with_their_marks_the_plurale_tantum_by_its_plural_and_adjectives() {
 			Ui.Click(menu, "btn_vocab");
 			Form fv = Opened<Form_vocab>();
