@@ -212,6 +212,7 @@ namespace ens03 {
 		public static bool query_register_student(string uname, string spec, string native,
 													string foreign1, string foreign2, int level) {
 			int userid = query_find_userid(uname);
+			if (userid == 0) return false;
 			double v_level;
 			switch (level) {
 				case 0: 
@@ -261,6 +262,7 @@ namespace ens03 {
 				SqlText(v_right)+ "', '"+
 				SqlText(v_stud)+ "');";
 			if (mydb.iExecuteNonQuery(AppSettings.userdbpath, sSql, 1) == 0) {
+				if (Form.ActiveForm != null) Form.ActiveForm.Text="query execution error";
 			}
 			else {
 				
