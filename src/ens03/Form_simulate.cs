@@ -56,7 +56,7 @@ namespace ens03
         {
             sqliteclass sqlclass = new sqliteclass();
             string query = "SELECT elementid, prob, weight FROM element NATURAL INNER JOIN elknow NATURAL INNER JOIN stud WHERE studid=1 AND topicid=1 ORDER BY elementid ASC;";
-            DataRow[] rows_student = null;
+            DataRow[] rows_student = new DataRow[0];
 
             try { rows_student = sqlclass.drExecute(AppSettings.userdbpath, query); }
             catch { this.Text = "query execution error"; }
@@ -69,7 +69,7 @@ namespace ens03
             // Rows come most urgent first, where urgency is (1-prob)*weight; prob 0.2 and weight
             // 0.5 give 0.4. Rows with urgency 0 drop out.
             string query = "SELECT elementid, prob, weight, requires, (1-prob)*weight AS urgency, forgetrate FROM element NATURAL INNER JOIN elknow NATURAL INNER JOIN stud WHERE (studid=1 AND topicid=1 AND urgency>0) ORDER BY urgency DESC, elementid ASC;";
-            DataRow[] rows_student = null;
+            DataRow[] rows_student = new DataRow[0];
 
             try { rows_student = sqlclass.drExecute(AppSettings.userdbpath, query); }
             catch { this.Text = "query execution error"; }
@@ -84,13 +84,14 @@ namespace ens03
             // the topic's weights add up to 1.
             string query_q = "SELECT sum(prob*weight) AS Q FROM element NATURAL INNER JOIN elknow WHERE topicid=" + topicid + " AND studid=" + studid + ";";
             double val = 0;
-            DataRow[] rows_student = null;
+            DataRow[] rows_student = new DataRow[0];
 
             try { rows_student = sqlclass.drExecute(AppSettings.userdbpath, query_q); }
             catch { this.Text = "query execution error"; }
-            // If the query failed or returned nothing, rows_student is null or empty here and this
-            // line throws.
-            val = Convert.ToDouble(rows_student.First()["Q"]);
+            // A failed query gives no rows, and sum() over no elknow rows gives NULL; both leave
+            // the quality at 0.
+            if (rows_student.Any() && rows_student.First()["Q"] != DBNull.Value)
+                val = Convert.ToDouble(rows_student.First()["Q"]);
             return val;
         }
         
@@ -306,12 +307,12 @@ namespace ens03
                 simulate_elements_selection();
                 simulate_giving_tasks();
 
-                // The cap stops the loop after 40 lessons when quality never reaches the target; a
-                // byte counter could not overflow before this point.
-                if (currentcounter > 39) { comment.Text += "\n>40 уроків!"; break; }
-
                 sum_probs = query_calculate_quality(currenttopic, currentstud);
                 stat_array[currentcounter] = sum_probs;
+
+                // The cap stops the loop after 40 lessons when quality never reaches the target; a
+                // byte counter could not overflow before this point.
+                if (currentcounter > 39 && sum_probs < desiredlevel) { comment.Text += "\n>40 уроків!"; break; }
             }
             //заполнение оставшихся уроков, после раннего окончания -1 элементами
             if (currentcounter < 40)
@@ -324,7 +325,7 @@ namespace ens03
                 }
             }
 
-            comment.Text += "\n\nБажаного рівня знань досягнуто за " + currentcounter.ToString()
+            comment.Text += "\n\nБажаного рівня знань " + (sum_probs < desiredlevel ? "не " : "") + "досягнуто за " + currentcounter.ToString()
                 + " уроків і " + exercnt.ToString() + " вправ.";
 
             for(int k1=0; k1<41; k1++){ comment.Text += "\n" + stat_array[k1].ToString("0.####");  }
