@@ -203,10 +203,10 @@ namespace ens03
             {
                 btn_answer.Enabled = false;
                 label_counter.Text = "";
+                finished = true;
                 if(ex_number > 1)
                 {
                     label_exercise_text.Text = "Вітаємо! Серію вправ завершено.";
-                    finished = true;
                 }    
                 else
                 {
