@@ -117,7 +117,7 @@ public class Form_add : Form {
         //
         // btn_add
         //
-        btn_add.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192 + 63)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+        btn_add.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
         btn_add.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         btn_add.Location = new System.Drawing.Point(430, 150);
         btn_add.Name = "btn_add";

@@ -140,7 +140,7 @@ public class Form_authorize : Form {
         cb_level.Name = "cb_level";
         cb_level.Size = new System.Drawing.Size(274, 24);
         cb_level.TabIndex = 8;
-        btn_register.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192 + 63)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+        btn_register.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
         btn_register.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         btn_register.Location = new System.Drawing.Point(167, 200);
         btn_register.Name = "btn_register";

@@ -43,7 +43,7 @@ public class Form_student_main : Form {
         //
         // btn_preloaded
         //
-        btn_preloaded.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192 + 63)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+        btn_preloaded.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
         btn_preloaded.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         btn_preloaded.Location = new System.Drawing.Point(262, 25);
         btn_preloaded.Name = "btn_preloaded";

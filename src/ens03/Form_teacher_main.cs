@@ -38,7 +38,7 @@ public class Form_teacher_main : Form {
         //
         // btn_add
         //
-        btn_add.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192 + 63)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+        btn_add.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
         // All four buttons start disabled; the constructor enables them.
         btn_add.Enabled = false;
         btn_add.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
@@ -65,7 +65,7 @@ public class Form_teacher_main : Form {
         //
         // btn_transf
         //
-        btn_transf.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192 + 63)))), ((int)(((byte)(192 + 32)))), ((int)(((byte)(192)))));
+        btn_transf.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
         btn_transf.Enabled = false;
         btn_transf.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         btn_transf.Location = new System.Drawing.Point(262, 25);
@@ -78,7 +78,7 @@ public class Form_teacher_main : Form {
         //
         // btn_vocab
         //
-        btn_vocab.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192 + 63)))), ((int)(((byte)(192)))));
+        btn_vocab.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
         btn_vocab.Enabled = false;
         btn_vocab.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         btn_vocab.Location = new System.Drawing.Point(23, 169);

@@ -68,7 +68,7 @@ public class Form_transf_view : Form {
         //
         // btn_show
         //
-        btn_show.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192 + 63)))), ((int)(((byte)(192 + 32)))), ((int)(((byte)(192)))));
+        btn_show.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
         btn_show.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         btn_show.Location = new System.Drawing.Point(550, 22);
         btn_show.Name = "btn_show";
