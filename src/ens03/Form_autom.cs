@@ -429,11 +429,10 @@ namespace ens03
 
             // right_answer
             right_answer = GrammarQueries.query_find_noun_GF(word_id, word_GM);
-            string[] b = { ", " };
             // Split on ", " into at most 3 parts, so a stored form such as "A, B" accepts either
             // variant; with more than two variants the third part keeps the remaining commas and
             // never matches the stripped input.
-            right_answers = right_answer.Split(b, 3, System.StringSplitOptions.RemoveEmptyEntries).ToList();
+            right_answers = right_answer.Split(new[] { ", " }, 3, System.StringSplitOptions.RemoveEmptyEntries).ToList();
 
             // activate btns + start timer to get time of reaction
             btn_answer.Enabled = true;
@@ -568,16 +567,16 @@ namespace ens03
 
             // Captured before the selection is removed, because SelectionStart is the start of the
             // selection and stays the insertion point after Remove.
-            int antiPosition = tb_answer.SelectionStart;
+            int position = tb_answer.SelectionStart;
 
             // if text is selected - remove it
             if (tb_answer.SelectionLength > 0)
             { tb_answer.Text = tb_answer.Text.Remove(tb_answer.SelectionStart, tb_answer.SelectionLength); }
 
-            tb_answer.Text = tb_answer.Text.Insert(antiPosition, z.Substring(z.Length - 1));
+            tb_answer.Text = tb_answer.Text.Insert(position, z.Substring(z.Length - 1));
             // Places the caret right after the inserted letter; replacing Text would otherwise
             // reset it.
-            tb_answer.SelectionStart = antiPosition += 1;
+            tb_answer.SelectionStart = position + 1;
             tb_answer.Focus();
         }
     }
