@@ -125,14 +125,12 @@ namespace ens03
                 dr = db.drExecute(AppSettings.userdbpath, comm);
                 label_exercise_text.Text = "Вправи завантажено.";
                 finished = false;
-                List<DataRow> a = dr.ToList();
-                return a;
+                return dr.ToList();
             }
             catch
             {
                 this.Text = "error: failed to load exercises from the DB";
-                List<DataRow> a = null;
-                return a;
+                return null;
             }
         }
 
@@ -142,11 +140,9 @@ namespace ens03
         /// </summary>
         int nullable2int(object o)
         {
-            int i = 0;
             try
             {
-                i = Convert.ToInt32(o);
-                return i;
+                return Convert.ToInt32(o);
             }
             catch
             {
