@@ -253,7 +253,7 @@ namespace ens03
         //просто для проведения студентом заняття
         void simulate_task_performance(int elid, double pprev, double frprev, out int timetaken, out double pcur)
         {
-            int frarraysize = 5;
+            int interval = 5;
             // A new Random made in quick succession can repeat its seed; the Sleep in the caller
             // spaces these calls apart.
             Random rnd = new Random();
@@ -262,14 +262,14 @@ namespace ens03
 
             // The fixed interval of 5 is used both as the decay time and as the divisor for the
             // new rate.
-            pcur = predict_future_probability(pprev, frprev, frarraysize);
+            pcur = predict_future_probability(pprev, frprev, interval);
 
             double frcur = 0;
-            if (frarraysize > 0 && pcur > 0 && pcur < pprev)
+            if (interval > 0 && pcur > 0 && pcur < pprev)
             {
                 // This works the rate back from the observed drop, e.g. 0.8 to 0.49 over 5 gives
                 // -ln(0.6125)/5, about 0.098.
-                frcur = -Math.Log(pcur / pprev) / frarraysize;
+                frcur = -Math.Log(pcur / pprev) / interval;
             }
 
             if (pcur == 0) { frcur = 10; }
